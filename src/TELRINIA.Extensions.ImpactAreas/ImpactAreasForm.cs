@@ -19,7 +19,7 @@ namespace TELRINIA.Extensions.ImpactAreas
         public int return_value = 0;
 
         #region Member Declarations
-        private string _regionalSetting;
+        private string _regionalSetting = "";
         private string _eventType;
         public string _eventTypeField;
         private FeatureSource _layer;
