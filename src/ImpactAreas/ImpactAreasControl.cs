@@ -236,7 +236,7 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 try
                 {
-                    ToolStripButton x = items[i] as ToolStripButton;
+                    ToolStripItem x = items[i];
                     if (x.Name.Trim().ToLower() == controlName.Trim().ToLower())
                     {
                         x.Enabled = enabled;

@@ -648,6 +648,8 @@ namespace TELRINIA.Extensions.ImpactAreas
         #region Button Events
         private void OKButton_Click(object sender, EventArgs e)
         {
+            string msg;
+            if (!ValidateData(out msg)) return;
             return_value = 1;
             Close();
         }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -18,7 +19,7 @@ namespace TELRINIA.ConfigurationManager
         /// </summary>
         public static ARM360Configuration Load(string fileName)
         {
-            string path = Path.Combine(Path.GetDirectoryName(typeof(ARM360Configuration).Assembly.Location), fileName);
+            string path = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ARM360Configuration).Assembly.CodeBase).LocalPath), fileName);
             using (FileStream stream = File.OpenRead(path))
                 return (ARM360Configuration)new XmlSerializer(typeof(ARM360Configuration)).Deserialize(stream);
         }

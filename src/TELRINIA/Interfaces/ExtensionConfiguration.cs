@@ -26,12 +26,12 @@ namespace TELRINIA.Interfaces
         public List<string> Layers { get { return _layers; } }
 
         /// <summary>
-        /// Reads the configuration file of that name beside the assembly.
+        /// Reads the configuration file of that name beside the (not shadow-copied) assembly.
         /// </summary>
         public ExtensionConfiguration GetConfiguration(string fileName)
         {
             ExtensionConfiguration configuration = new ExtensionConfiguration();
-            string path = Path.Combine(Path.GetDirectoryName(typeof(ExtensionConfiguration).Assembly.Location), fileName);
+            string path = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ExtensionConfiguration).Assembly.CodeBase).LocalPath), fileName);
             XElement root = XDocument.Load(path).Root;
 
             XElement info = root.Element("ExtensionInfo");
