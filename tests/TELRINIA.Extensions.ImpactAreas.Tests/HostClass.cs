@@ -92,18 +92,28 @@ namespace TELRINIA.Extensions.ImpactAreas.Tests
         public static void Answer(Action action, params Func<Form, bool>[] answers)
         {
             Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(answers);
+            List<string> unexpected = new List<string>();
+            bool busy = false;
             using (Timer timer = new Timer { Interval = 50 })
             {
+                // Mono does not tick a timer again inside its own Tick: each answer runs after the tick.
                 timer.Tick += (sender, e) =>
                 {
                     Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                    if (open == null || queue.Count == 0) return;
-                    Func<Form, bool> answer = queue.Dequeue();
-                    if (!answer(open)) throw new InvalidOperationException("Unexpected dialog: " + open.Text);
+                    if (open == null || busy) return;
+                    busy = true;
+                    open.BeginInvoke(new Action(() =>
+                    {
+                        busy = false;
+                        if (queue.Count > 0 && queue.Dequeue()(open)) return;
+                        unexpected.Add(open.Text);
+                        open.Close();
+                    }));
                 };
                 timer.Start();
                 action();
             }
+            Assert.Empty(unexpected);
             Assert.Empty(queue);
         }
 
