@@ -80,6 +80,7 @@ namespace ImpactAreasHost
                 window.Controls.Add(each.Content);
             }
             window.Activated += (sender, e) => refresh();
+            savedAreas.MouseEnter += (sender, e) => refresh();
             window.FormClosed += (sender, e) => extensions.ForEach(each => each.Shutdown());
             Application.Run(window);
         }
