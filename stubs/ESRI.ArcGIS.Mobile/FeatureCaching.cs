@@ -60,6 +60,7 @@ namespace ESRI.ArcGIS.Mobile.FeatureCaching
         private readonly List<KeyValuePair<string, Type>> _fields = new List<KeyValuePair<string, Type>>();
         private readonly Dictionary<string, CodedValueDomain> _domains = new Dictionary<string, CodedValueDomain>(StringComparer.OrdinalIgnoreCase);
         private readonly FeatureDataTable _features;
+        private readonly XElement _schema;
 
         internal FeatureSource(string fileName)
         {
@@ -91,6 +92,9 @@ namespace ESRI.ArcGIS.Mobile.FeatureCaching
                 _features.Rows.Add(row);
             }
             _features.AcceptChanges();
+
+            root.Elements("Feature").Remove();
+            _schema = root;
         }
 
         public string Name { get; private set; }
@@ -172,8 +176,7 @@ namespace ESRI.ArcGIS.Mobile.FeatureCaching
 
         private void Write()
         {
-            XDocument document = XDocument.Load(_fileName);
-            document.Root.Elements("Feature").Remove();
+            XDocument document = new XDocument(new XElement(_schema));
             foreach (DataRow row in _features.Rows)
             {
                 XElement feature = new XElement("Feature");

@@ -104,9 +104,10 @@ namespace ESRI.ArcGIS.Mobile.WinForms
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (_mapAction is AddVertexSketchTool && SketchGeometry != null)
+            Geometry sketch = SketchGeometry;
+            if (_mapAction is AddVertexSketchTool && sketch != null)
             {
-                SketchGeometry.AddCoordinate(ToMap(e.Location));
+                sketch.AddCoordinate(ToMap(e.Location));
                 Invalidate();
             }
         }
