@@ -579,8 +579,9 @@ namespace TELRINIA.Extensions.ImpactAreas
                 // Save the data generated
                 DataHelpersClass.SaveData(_newDataRow as FeatureDataRow);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -623,8 +624,11 @@ namespace TELRINIA.Extensions.ImpactAreas
 
                 _configurationHelper.SetRowValue(ref _newDataRow, (object)agency, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.AffiliationFieldName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // Remove the half-filled row, so that the caller's save has nothing to save.
+                ftrDataTable.Rows.Remove(_newDataRow);
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -648,6 +652,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                 // Else remove it from the feature layer's in-memory datatable.
                 ftrDataTable.Rows.Remove(_newDataRow);
             }
+            addForm.Dispose();
         }
 
         /// <summary>
@@ -805,6 +810,7 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 MessageBox.Show(ex.Message);
             }
+            editForm.Dispose();
         }
 
         #endregion

@@ -484,6 +484,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                 _mapCoordString = cof.MapCoordinate;
                 CoordinateOptionsButton.Text = DataHelpersClass.TranslateCoordinate(_feature.Geometry, _map, _mapCoordString);
             }
+            cof.Dispose();
         }
 
         private void CommentsTextBox_LostFocus(object sender, EventArgs e)
@@ -517,7 +518,7 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 if (ValidateTextBox(sender as TextBox))
                 {
-                    _depth = int.Parse((sender as TextBox).Text);
+                    _depth = (int)double.Parse((sender as TextBox).Text);
                 }
                 else
                     (sender as TextBox).Text = _depth.ToString();
@@ -552,7 +553,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                 {
                     if (ValidateTextBox(sender as TextBox))
                     {
-                        _estimatedPopulation = int.Parse((sender as TextBox).Text);
+                        _estimatedPopulation = (int)double.Parse((sender as TextBox).Text);
                     }
                     else
                         (sender as TextBox).Text = _estimatedPopulation.ToString();
@@ -570,7 +571,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                 {
                     if (ValidateTextBox(sender as TextBox))
                     {
-                        _totalStructures = int.Parse((sender as TextBox).Text);
+                        _totalStructures = (int)double.Parse((sender as TextBox).Text);
                     }
                     else
                         (sender as TextBox).Text = _totalStructures.ToString();
@@ -639,6 +640,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                 photoPreview.ShowDialog();
 
                 txtPhotos.Text = photoPreview.Photos();
+                photoPreview.Dispose();
             }
 
 
@@ -649,7 +651,11 @@ namespace TELRINIA.Extensions.ImpactAreas
         private void OKButton_Click(object sender, EventArgs e)
         {
             string msg;
-            if (!ValidateData(out msg)) return;
+            if (!ValidateData(out msg))
+            {
+                if (msg.Length > 0) MessageBox.Show(msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             return_value = 1;
             Close();
         }

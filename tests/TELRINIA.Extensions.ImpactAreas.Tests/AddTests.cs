@@ -1,9 +1,12 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using ESRI.ArcGIS.Mobile.FeatureCaching;
 using ESRI.ArcGIS.Mobile.Geometries;
 using TELRINIA.Core;
+using TELRINIA.Interfaces;
 using Xunit;
 
 namespace TELRINIA.Extensions.ImpactAreas.Tests
@@ -60,6 +63,37 @@ namespace TELRINIA.Extensions.ImpactAreas.Tests
                 Assert.Contains("at least 3 points", messages.Single());
                 Assert.Empty(host.Table("Impact Areas").Rows);
                 Assert.Empty(host.Table("Impact Area Structures").Rows);
+            }
+        }
+
+        [Fact]
+        public void AFailureWhileAddingIsShownAndSavesNothing()
+        {
+            string directory = Path.GetDirectoryName(new System.Uri(typeof(AddTests).Assembly.CodeBase).LocalPath);
+            File.WriteAllText(Path.Combine(directory, "Tolerance.Tests.config"),
+                File.ReadAllText(Path.Combine(directory, HostClass.AppConfigFileName)).Replace("\"Search Tolerance\" Value=\"10\"", "\"Search Tolerance\" Value=\"ten\""));
+            // The extension reads the application's settings once: give it the ones with a non-numeric search tolerance.
+            FieldInfo settings = typeof(ImpactAreasControl).GetField("_appConfigExtension", BindingFlags.NonPublic | BindingFlags.Static);
+            object shipped = settings.GetValue(null);
+            using (HostClass host = new HostClass())
+            {
+                try
+                {
+                    settings.SetValue(null, new ExtensionConfiguration().GetConfiguration("Tolerance.Tests.config"));
+                    DialogsClass.Answer(() => host.Draw("Minor", Area), DialogsClass.Close("Error"));
+                }
+                finally
+                {
+                    settings.SetValue(null, shipped);
+                }
+                Assert.Empty(host.Table("Impact Areas").Rows);
+            }
+            using (HostClass host = new HostClass())
+            {
+                // An incident date that the area's date field cannot hold fails while the location fields are set.
+                host.Control.ExecuteCommand("login|incidentdate^not yet known");
+                DialogsClass.Answer(() => host.Draw("Minor", Area), DialogsClass.Close("Error"));
+                Assert.Empty(host.Table("Impact Areas").Rows);
             }
         }
 

@@ -88,6 +88,27 @@ namespace TELRINIA.Extensions.ImpactAreas.Tests
         }
 
         [Fact]
+        public void ADecimalInAWholeNumberBoxIsTakenWithoutItsFraction()
+        {
+            using (HostClass host = new HostClass())
+            {
+                int depth = -1;
+                DialogsClass.Answer(() => host.Draw("Minor", AddTests.Area), OK(dialog =>
+                {
+                    dialog.TotalStructuresTextBox.Text = "7.5";
+                    dialog.EstimatedPopulationTextBox.Text = "1250.4";
+                    dialog.FloodDepthTextBox.Focus();
+                    dialog.FloodDepthTextBox.Text = "2.5";
+                    dialog.CommentsTextBox.Focus();
+                    depth = dialog.Depth;
+                }));
+                Assert.Equal(2, depth);
+                DataRow area = host.Table("Impact Areas").Rows[0];
+                Assert.Equal(new object[] { 7, 1250 }, new[] { area["TotalStructures"], area["EstimatedPopulation"] });
+            }
+        }
+
+        [Fact]
         public void TheEventTypesDescriptionIsListedAndSaved()
         {
             using (HostClass host = new HostClass("fire"))

@@ -43,6 +43,7 @@ namespace TELRINIA.Extensions.ImpactAreas
             CoordinateForm cf = new CoordinateForm(_mapCoordString);
             cf.ShowDialog(this);
             _mapCoordString = cf.ShowCoordString;
+            cf.Dispose();
             this.Enabled = true; // Mono re-enables the forms a dialog disabled only when it closes: cf only hides.
             Close();
         }

@@ -10,6 +10,10 @@ namespace TELRINIA.Core
             {
                 components.Dispose();
             }
+            if (disposing && this.PhotoPictureBox.Image != null)
+            {
+                this.PhotoPictureBox.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -21,7 +21,14 @@ namespace TELRINIA.SyncManager
         public static string Add(List<MobileCache> caches, Map map, List<string> layers, string url, int seconds)
         {
             string id = Guid.NewGuid().ToString();
-            Timer timer = new Timer(state => Synchronize(caches, layers, url), null, seconds * 1000, seconds * 1000);
+            object busy = new object();
+            // A tick that comes while the last sync still runs is skipped.
+            Timer timer = new Timer(state =>
+            {
+                if (!Monitor.TryEnter(busy)) return;
+                try { Synchronize(caches, layers, url); }
+                finally { Monitor.Exit(busy); }
+            }, null, seconds * 1000, seconds * 1000);
             lock (_timers) _timers[id] = timer;
             return id;
         }
