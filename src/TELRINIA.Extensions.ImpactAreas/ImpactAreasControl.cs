@@ -84,7 +84,7 @@ namespace TELRINIA.Extensions.ImpactAreas
             _regionalSetting = _appConfigExtension.GetStringProperty("TELRINIA Regional Setting");
 
             _allowTakingPhotos = _appConfigExtension.GetStringProperty("Allow Taking Photos").ToLower().Trim().Equals("yes") ||
-                                 string.IsNullOrEmpty(_appConfigExtension.GetStringProperty("Allow Taking Photos")) ? true : false;
+                                 string.IsNullOrEmpty(_appConfigExtension.GetStringProperty("Allow Taking Photos"));
         }
 
         public ARM360LicenseClass.APP_LICENSE_TYPE LicenseType { set { _licenseType = value; } }
@@ -214,8 +214,8 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 try
                 {
-                    ToolStripButton x = items[i] as ToolStripButton;
-                    x.Checked = false;
+                    ToolStripButton button = items[i] as ToolStripButton;
+                    button.Checked = false;
                 }
                 catch
                 {
@@ -236,10 +236,10 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 try
                 {
-                    ToolStripItem x = items[i];
-                    if (x.Name.Trim().ToLower() == controlName.Trim().ToLower())
+                    ToolStripItem item = items[i];
+                    if (item.Name.Trim().ToLower() == controlName.Trim().ToLower())
                     {
-                        x.Enabled = enabled;
+                        item.Enabled = enabled;
                         break;
                     }
                 }
@@ -407,7 +407,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                     try
                     {
                         var tsMenuItem = o as ToolStripMenuItem;
-                        tsMenuItem.Checked = tsMenuItem.Name != newToolStripMenuItem.Name ? false : true;
+                        tsMenuItem.Checked = tsMenuItem.Name == newToolStripMenuItem.Name;
                     }
                     catch
                     {
@@ -526,10 +526,9 @@ namespace TELRINIA.Extensions.ImpactAreas
             {
                 _map.MapAction = new AddVertexSketchTool();
 
-                // Get the feature layer & geometry type
+                // Get the feature layer
                 FeatureSource ftrLayer = MapHelpers.GetFeatureLayerFromMap(_mobileCacheList, Configuration.GetStringProperty(ImpactAreasLayerName));
                 if (ftrLayer == null) throw new Exception("[MISSING LAYER] Unable to locate the map layer named '" + Configuration.GetStringProperty(ImpactAreasLayerName) + "'.");
-                GeometryType geomType = ftrLayer.GeometryType;
 
                 // Setup the sketch graphic layer
                 SetupSketchAction(ESRI.ArcGIS.Mobile.Geometries.GeometryType.Polygon);
@@ -556,28 +555,27 @@ namespace TELRINIA.Extensions.ImpactAreas
 
                 // Get census data layer.
                 FeatureSource censusLayer = null;
-                string _censusLayerName = _appConfigExtension.GetStringProperty(string.Format("Layer of {0}",
+                string censusLayerName = _appConfigExtension.GetStringProperty(string.Format("Layer of {0}",
                                                                                      CensusDataPopulationFieldName));
-                if (!string.IsNullOrEmpty(_censusLayerName))
-                    censusLayer = MapHelpers.GetFeatureLayerFromMap(_mobileCacheList, _censusLayerName);
+                if (!string.IsNullOrEmpty(censusLayerName))
+                    censusLayer = MapHelpers.GetFeatureLayerFromMap(_mobileCacheList, censusLayerName);
 
                 // create a new row (for in the feature layer)
-                DataRow _newDataRow = null;
+                DataRow newDataRow = ftrDataTable.NewRow();
 
                 // Add new Row to dataTable
-                _newDataRow = ftrDataTable.NewRow();
-                ftrDataTable.Rows.Add(_newDataRow);
+                ftrDataTable.Rows.Add(newDataRow);
 
                 // Sets the primary feature info
-                _newDataRow[ftrDataTable.GeometryColumnIndex] = geom;
+                newDataRow[ftrDataTable.GeometryColumnIndex] = geom;
 
                 // Gets the search tolerance
                 int searchTolerance = int.Parse(_appConfigExtension.GetStringProperty("Search Tolerance"));
 
-                AddImpactArea(ftrLayer, relLayer, censusLayer, ftrDataTable, _newDataRow, geom, searchTolerance);
+                AddImpactArea(ftrLayer, relLayer, censusLayer, ftrDataTable, newDataRow, geom, searchTolerance);
 
                 // Save the data generated
-                DataHelpersClass.SaveData(_newDataRow as FeatureDataRow);
+                DataHelpersClass.SaveData(newDataRow as FeatureDataRow);
             }
             catch (Exception ex)
             {
@@ -588,7 +586,7 @@ namespace TELRINIA.Extensions.ImpactAreas
         /// <summary>
         /// Method that houses the main logic for the impact area
         /// </summary>
-        private void AddImpactArea(FeatureSource ftrLayer, FeatureSource relLayer, FeatureSource censusLayer, FeatureDataTable ftrDataTable, DataRow _newDataRow, Geometry geom, int searchTolerance)
+        private void AddImpactArea(FeatureSource ftrLayer, FeatureSource relLayer, FeatureSource censusLayer, FeatureDataTable ftrDataTable, DataRow newDataRow, Geometry geom, int searchTolerance)
         {
             string usngStr = GetBaseInfo.getUSNG(_map, geom);
             if (usngStr == null) usngStr = "";
@@ -604,37 +602,37 @@ namespace TELRINIA.Extensions.ImpactAreas
                 GetBaseInfo.GetLocationInfo(_map, _mobileCacheList, geom, ref state, ref county, ref city, ref zipCode);
 
                 // Populate all the fields
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)usngStr, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.USNGFieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)state.ToUpper(), Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.StateFieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)city, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CityFieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)county, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CountyFieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)zipCode, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.ZipCodeFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, usngStr, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.USNGFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, state.ToUpper(), Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.StateFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, city, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CityFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, county, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CountyFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, zipCode, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.ZipCodeFieldName);
 
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)incident, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentNameFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, incident, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentNameFieldName);
                 if (!string.IsNullOrEmpty(incident_id))
-                    _configurationHelper.SetRowValue(ref _newDataRow, (object)incident_id, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentNumberFieldName);
+                    _configurationHelper.SetRowValue(ref newDataRow, incident_id, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentNumberFieldName);
                 if (!string.IsNullOrEmpty(incident_date))
-                    _configurationHelper.SetRowValue(ref _newDataRow, (object)incident_date, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentDateFieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)DateTime.Now, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.InspectionDateFieldName);
+                    _configurationHelper.SetRowValue(ref newDataRow, incident_date, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.IncidentDateFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, DateTime.Now, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.InspectionDateFieldName);
 
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)assessor1, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector1FieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)assessor2, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector2FieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)assessor3, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector3FieldName);
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)assessor4, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector4FieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, assessor1, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector1FieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, assessor2, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector2FieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, assessor3, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector3FieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, assessor4, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.Inspector4FieldName);
 
-                _configurationHelper.SetRowValue(ref _newDataRow, (object)agency, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.AffiliationFieldName);
+                _configurationHelper.SetRowValue(ref newDataRow, agency, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.AffiliationFieldName);
             }
             catch (Exception ex)
             {
                 // Remove the half-filled row, so that the caller's save has nothing to save.
-                ftrDataTable.Rows.Remove(_newDataRow);
+                ftrDataTable.Rows.Remove(newDataRow);
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             // Display the dialog box!
             ImpactAreasForm addForm = new ImpactAreasForm(event_type, _selectedDamageLevel, _regionalSetting, _mobileCacheList, _map, ftrLayer,
-                _newDataRow as FeatureDataRow, relLayer,
+                newDataRow as FeatureDataRow, relLayer,
                 censusLayer, Configuration.GetStringProperty("Default Status"), _allowTakingPhotos);
             addForm.ProcessStructureData();
 
@@ -645,12 +643,12 @@ namespace TELRINIA.Extensions.ImpactAreas
             // If the form saves correctly, save it to the internal and external datasets...
             if (addForm.return_value == 1)
             {
-                SaveImpactAreaForm(_newDataRow, addForm);
+                SaveImpactAreaForm(newDataRow, addForm);
             }
             else
             {
                 // Else remove it from the feature layer's in-memory datatable.
-                ftrDataTable.Rows.Remove(_newDataRow);
+                ftrDataTable.Rows.Remove(newDataRow);
             }
             addForm.Dispose();
         }
@@ -658,19 +656,19 @@ namespace TELRINIA.Extensions.ImpactAreas
         /// <summary>
         /// Saves the values entered on the form to the impact area row.
         /// </summary>
-        private void SaveImpactAreaForm(DataRow _newDataRow, ImpactAreasForm form)
+        private void SaveImpactAreaForm(DataRow impactAreaRow, ImpactAreasForm form)
         {
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.Status, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.StatusFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.DamageLevel, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.DamageLevelFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.DetectionMethod, Configuration.GetStringProperty(ImpactAreasLayerName), "DetectionMethod");
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.Status, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.StatusFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.DamageLevel, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.DamageLevelFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.DetectionMethod, Configuration.GetStringProperty(ImpactAreasLayerName), "DetectionMethod");
 
             switch (_appConfigExtension.GetStringProperty("TELRINIA Regional Setting").ToLower())
             {
                 case "mfb":
                     if (!string.IsNullOrEmpty(form.FloodDamage))
                     {
-                        _configurationHelper.SetRowValue(ref _newDataRow, (object)form.FloodDamage, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.FloodDescriptionFieldName);
-                        _configurationHelper.SetRowValue(ref _newDataRow, (object)form.Depth, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.FloodDepthFieldName);
+                        _configurationHelper.SetRowValue(ref impactAreaRow, form.FloodDamage, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.FloodDescriptionFieldName);
+                        _configurationHelper.SetRowValue(ref impactAreaRow, form.Depth, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.FloodDepthFieldName);
                     }
                     break;
                 case "telrinia":
@@ -681,17 +679,17 @@ namespace TELRINIA.Extensions.ImpactAreas
                     DomainHelpersClass.SelectedDomainValues(form.eventTypeDescriptionComboBox, ref code, ref description);
 
                     if (!string.IsNullOrEmpty(form.eventTypeDescriptionComboBox.Text))
-                        _configurationHelper.SetRowValue(ref _newDataRow, description, Configuration.GetStringProperty(ImpactAreasLayerName), form._eventTypeField);
+                        _configurationHelper.SetRowValue(ref impactAreaRow, description, Configuration.GetStringProperty(ImpactAreasLayerName), form._eventTypeField);
 
                     break;
             }
 
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.TotalStructures, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalStructuresFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.EstimatedPopulation, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.EstimatedPopulationFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.TotalValue, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalValueFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.TotalEstimatedLoss, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalEstimatedLossFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.Photos, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.PhotosFieldName);
-            _configurationHelper.SetRowValue(ref _newDataRow, (object)form.Comments, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CommentsFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.TotalStructures, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalStructuresFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.EstimatedPopulation, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.EstimatedPopulationFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.TotalValue, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalValueFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.TotalEstimatedLoss, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.TotalEstimatedLossFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.Photos, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.PhotosFieldName);
+            _configurationHelper.SetRowValue(ref impactAreaRow, form.Comments, Configuration.GetStringProperty(ImpactAreasLayerName), ImpactAreaLayerDetails.CommentsFieldName);
 
             // Save the structures...
             SaveImpactAreaStructures(form);
@@ -718,16 +716,16 @@ namespace TELRINIA.Extensions.ImpactAreas
                     relRow = relDataTable.NewRow();
 
                     relRow[relDataTable.GeometryColumnIndex] = form.Feature.Geometry;
-                    _configurationHelper.SetRowValue(ref relRow, (object)di.Type, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureTypeFieldName);
-                    _configurationHelper.SetRowValue(ref relRow, (object)di.Count, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureQuantityFieldName);
-                    _configurationHelper.SetRowValue(ref relRow, (object)di.Value, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureValueFieldName);
-                    _configurationHelper.SetRowValue(ref relRow, (object)di.EstimatedLoss, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureEstimatedLossFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, di.Type, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureTypeFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, di.Count, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureQuantityFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, di.Value, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureValueFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, di.EstimatedLoss, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.StructureEstimatedLossFieldName);
 
-                    _configurationHelper.SetRowValue(ref relRow, (object)incident, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentNameFieldName);
-                    _configurationHelper.SetRowValue(ref relRow, (object)incident_id, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentNumberFieldName);
-                    _configurationHelper.SetRowValue(ref relRow, (object)incident_date, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentDateFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, incident, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentNameFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, incident_id, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentNumberFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, incident_date, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.IncidentDateFieldName);
 
-                    _configurationHelper.SetRowValue(ref relRow, (object)form.Feature.GlobalId, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.ImpactAreaGlobalIDFieldName);
+                    _configurationHelper.SetRowValue(ref relRow, form.Feature.GlobalId, relDataTable.FeatureSource.Name, ImpactAreaLayerDetails.ImpactAreaGlobalIDFieldName);
 
                     relDataTable.Rows.Add(relRow);
 
@@ -769,21 +767,20 @@ namespace TELRINIA.Extensions.ImpactAreas
         }
         private string GetGlobalIDWhereClause(string columnName, GlobalId globalID)
         {
-            string tempStr = "({0} = '{{{1}}}' OR {0} = '{{{2}}}')";
-            return string.Format(tempStr, columnName, globalID.ToString().ToUpper(), globalID.ToString());
+            return string.Format("({0} = '{{{1}}}' OR {0} = '{{{2}}}')", columnName, globalID.ToString().ToUpper(), globalID.ToString());
         }
         #endregion
 
         #region Edit things on the map (for Impact Area)
 
-        private void EditImpactArea(DataRow _newDataRow)
+        private void EditImpactArea(DataRow impactAreaRow)
         {
             // Get the feature layer.
             FeatureSource ftrLayer = MapHelpers.GetFeatureLayerFromMap(_mobileCacheList, Configuration.GetStringProperty(ImpactAreasLayerName));
 
             // Get the relationship layer.
             FeatureSource relLayer = MapHelpers.GetFeatureLayerFromMap(_mobileCacheList, Configuration.GetStringProperty(ImpactAreaStructuresLayerName));
-            _selectedDamageLevel = _configurationHelper.GetRowValue(_newDataRow, ftrLayer.Name, ImpactAreaLayerDetails.DamageLevelFieldName).ToString();
+            _selectedDamageLevel = _configurationHelper.GetRowValue(impactAreaRow, ftrLayer.Name, ImpactAreaLayerDetails.DamageLevelFieldName).ToString();
 
             // Get census data layer.
             FeatureSource censusLayer =
@@ -791,7 +788,7 @@ namespace TELRINIA.Extensions.ImpactAreas
                                                                                      CensusDataPopulationFieldName)));
 
             // Display the dialog box!
-            ImpactAreasForm editForm = new ImpactAreasForm(event_type, _selectedDamageLevel, _regionalSetting, _mobileCacheList, _map, ftrLayer, _newDataRow as FeatureDataRow, relLayer,
+            ImpactAreasForm editForm = new ImpactAreasForm(event_type, _selectedDamageLevel, _regionalSetting, _mobileCacheList, _map, ftrLayer, impactAreaRow as FeatureDataRow, relLayer,
                 censusLayer, "", _allowTakingPhotos);
             try
             {
@@ -802,8 +799,8 @@ namespace TELRINIA.Extensions.ImpactAreas
                 // If the form saves correctly, save it to the internal and external datasets...
                 if (editForm.return_value == 1)
                 {
-                    SaveImpactAreaForm(_newDataRow, editForm);
-                    DataHelpersClass.SaveData(_newDataRow as FeatureDataRow);
+                    SaveImpactAreaForm(impactAreaRow, editForm);
+                    DataHelpersClass.SaveData(impactAreaRow as FeatureDataRow);
                 }
             }
             catch (Exception ex)
