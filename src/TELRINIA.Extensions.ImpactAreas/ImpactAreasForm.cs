@@ -38,7 +38,7 @@ namespace TELRINIA.Extensions.ImpactAreas
         private string _comments;
         private string _photos;
         
-        public List<Core.StructureDataItemClass> structureDataItems = new List<StructureDataItemClass>();
+        public List<StructureDataItemClass> structureDataItems = new List<StructureDataItemClass>();
         private bool _allowTakingPhotos = true;
 
         private string _mapCoordString = "usng";
@@ -325,10 +325,10 @@ namespace TELRINIA.Extensions.ImpactAreas
                         {
                             string structureType = _configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureTypeFieldName).ToString();
                             int quantity = int.Parse(_configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureQuantityFieldName).ToString());
-                            double strValue = double.Parse(_configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureValueFieldName).ToString());
-                            double strEstimatedLoss = double.Parse(_configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureEstimatedLossFieldName).ToString());
+                            double structureValue = double.Parse(_configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureValueFieldName).ToString());
+                            double structureEstimatedLoss = double.Parse(_configurationHelper.GetRowValue(fr, _relatedLayer.Name, TELRINIA.ConfigurationManager.ImpactAreaLayerDetails.StructureEstimatedLossFieldName).ToString());
 
-                            StructureDataItemClass newStructure = new StructureDataItemClass(structureType, quantity, strValue, strEstimatedLoss);
+                            StructureDataItemClass newStructure = new StructureDataItemClass(structureType, quantity, structureValue, structureEstimatedLoss);
                             StructuresAffectedListView.Items.Add(newStructure.ToListViewItem());
                         }
                         catch (Exception) { }
@@ -351,7 +351,7 @@ namespace TELRINIA.Extensions.ImpactAreas
 
             foreach (ListViewItem lvi in StructuresAffectedListView.Items)
             {
-                structureDataItems.Add(new Core.StructureDataItemClass(lvi.SubItems[0].Text,
+                structureDataItems.Add(new StructureDataItemClass(lvi.SubItems[0].Text,
                     int.Parse(lvi.SubItems[1].Text),
                     double.Parse(lvi.SubItems[2].Text),
                     GetBaseInfo.CalculateEstimatedLoss(double.Parse(lvi.SubItems[2].Text), _damageLevel)));
@@ -723,7 +723,7 @@ namespace TELRINIA.Extensions.ImpactAreas
 
                 if (requiredMissing.Count > 0)
                 {
-                    string missingMessage = string.Format("Please complete the following fields on the Site page:\n\n");
+                    string missingMessage = "Please complete the following fields on the Site page:\n\n";
                     for (int i = 0; i < requiredMissing.Count; i++)
                     {
                         missingMessage += requiredMissing[i] + "\n";
@@ -789,27 +789,26 @@ namespace TELRINIA.Extensions.ImpactAreas
             if (rtnValue)
             {
                 int indexOfDot = value.IndexOf(".");
-                string intValue = "";
+                string truncatedValue = "";
 
                 if (indexOfDot == -1)
-                    intValue = value;
+                    truncatedValue = value;
                 else
                 {
                     try
                     {
-                        intValue = value.Substring(0, indexOfDot + 3);
+                        truncatedValue = value.Substring(0, indexOfDot + 3);
                     }
                     catch
                     {
-                        intValue = value;
+                        truncatedValue = value;
                     }
 
                 }
 
                 double d;
-                if (!Double.TryParse(intValue, out d))
+                if (!Double.TryParse(truncatedValue, out d))
                     rtnValue = false;
-                double d1 = System.Convert.ToDouble(d);
             }
 
 
